@@ -63,7 +63,7 @@ public static partial class Play {
 		Btn("Play", menu.gameObject, menu.PlayGame);
 		Btn("Review", menu.gameObject, menu.ReviewApp);
 		Btn("More games", menu.gameObject, menu.MoreGames);
-		GameObject music = Go("Music");
+		GameObject music = Go("Background music");
 		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Music", length = 60 };
 		music.AddComponent<MyMusic>();
 	}
