@@ -23,7 +23,10 @@ public static partial class Play {
 
 	static GameObject Go(string name, GameObject parent = null, bool active = true) {
 		GameObject go = new GameObject(name);
-		if (parent) { go.transform.parent = parent.transform; }
+		if (parent) {
+			go.transform.parent = parent.transform;
+			go.transform.localPosition = Vector3.zero;
+		}
 		go.SetActive(active);
 		return go;
 	}
