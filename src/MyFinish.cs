@@ -9,10 +9,12 @@ public class MyFinish : MonoBehaviour {
 	public Text textScore,textDist,textRecord;
 	public void SetStat(float score,float dist){
 		GameManager gm = MyApplication.instance.gameManager;
-		textScore.text = score.ToString("0");
+		// Rounded as the HUD shows it.
+		int points = (int)(score+0.5f);
+		textScore.text = points.ToString();
 		textDist.text = dist.ToString("0.00");
-		gm.RecordSet(gm.GameType,(int)score);
+		gm.RecordSet(gm.GameType,points);
 		textRecord.text = gm.RecordGet(gm.GameType).ToString();
-		gm.Coin += (int)score;
+		gm.Coin += points;
 	}
 }

@@ -67,6 +67,7 @@ public class TrafficTests : PlayTest {
 		for (int i = 0; i < 300 && !screen.Contains("Combo x1"); i++) { screen = Run("wait 0.02"); }
 		Assert.InRange(Score(Run("wait 0.02")) - Score(screen), 100, 102);
 		Assert.True(controls.SNDPassed.Any(s => s.isPlaying()));
+		Assert.DoesNotContain("Distance: 0.00", screen);
 		Traffic(3, 10);
 		Assert.Contains("ComboCount: Combo x2", Run("wait 2"));
 	}
