@@ -53,6 +53,7 @@ public class TrafficTests : PlayTest {
 		for (int i = 0; i < 15; i++) {
 			Run("wait 1");
 			Assert.Equal(7.1f, blocked.transform.position.x);
+			Assert.Equal(3, blocked.dragLine);
 		}
 		Assert.Equal(-2.35f, clear.transform.position.x, 0);
 		Assert.Equal(1, clear.dragLine);
@@ -112,11 +113,12 @@ public class TrafficTests : PlayTest {
 	[Fact]
 	public void ASecondHitDuringTheDelayDoesNothing() {
 		Race(1);
+		Run("down W", "wait 1");
 		controls.Hit();
 		Run("wait 0.5");
 		controls.Hit();
-		Run("wait 1");
-		Assert.Equal(500, gm.Coin);
-		Assert.False(GameObject.Find("Controls").GetComponent<Controls>().IsInvoking());
+		string screen = Run("wait 1.5");
+		Assert.Equal(500 + int.Parse(Regex.Match(screen, @"Final score: (\d+)").Groups[1].Value), gm.Coin);
+		Assert.False(controls.IsInvoking());
 	}
 }
