@@ -51,7 +51,7 @@ public static partial class Play {
 	static MySound Sound(string name, GameObject parent, bool loop = false) {
 		GameObject go = Go(name, parent);
 		AudioSource source = go.AddComponent<AudioSource>();
-		source.clip = new AudioClip { name = name, length = 1 };
+		source.clip = new AudioClip { length = 1 };
 		source.loop = loop;
 		return go.AddComponent<MySound>();
 	}
@@ -67,7 +67,7 @@ public static partial class Play {
 		Btn("Review", menu.gameObject, menu.ReviewApp);
 		Btn("More games", menu.gameObject, menu.MoreGames);
 		GameObject music = Go("Background music");
-		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Music", length = 60 };
+		music.AddComponent<AudioSource>().clip = new AudioClip { length = 60 };
 		music.AddComponent<MyMusic>();
 	}
 

@@ -15,15 +15,15 @@ public abstract class PlayTest {
 
 	/// <summary>Runs the commands and gives what they printed.</summary>
 	protected static string Run(params string[] commands) {
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		foreach (string command in commands) { Play.Do(command); }
-		return output.ToString();
+		return Printed(() => { foreach (string command in commands) { Play.Do(command); } });
 	}
 	protected static string Start(bool mobile = false) {
+		return Printed(() => Play.Start(mobile));
+	}
+	static string Printed(Action play) {
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
-		Play.Start(mobile);
+		play();
 		return output.ToString();
 	}
 	/// <summary>From Menu through Garage and the mode select to the race, after the countdown.</summary>
