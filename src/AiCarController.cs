@@ -81,10 +81,10 @@ public class AiCarController : CarController {
 					goForward = Hit.collider.gameObject;
 					// Stores the gap when the car ahead is first seen; later frames brake unless
 					// the gap has grown.
-					goForwardDist = goForward.transform.position.z - transform.position.z;
+					goForwardDist = Mathf.Abs(goForward.transform.position.z - transform.position.z);
 					DragAccSet(-1);}
 				else if(Hit.collider.gameObject.Equals(goForward)){
-					float distNow = goForward.transform.position.z - transform.position.z;
+					float distNow = Mathf.Abs(goForward.transform.position.z - transform.position.z);
 					if(distNow > goForwardDist)
 						DragAccSet(1);
 					else DragAccSet(-1);

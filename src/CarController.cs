@@ -37,7 +37,7 @@ public class CarController : MonoBehaviour {
 		if(isRevers){velocityTemp = -velocityTemp;}
 		// Speed steps by DragAcc up to DragSpeedMax and never below zero, so braking cannot drive
 		// the car backwards.
-		velocityTemp.z = velocityTemp.z>=DragSpeedMax?DragSpeedMax:velocityTemp.z+DragAcc;
+		velocityTemp.z = velocityTemp.z+DragAcc>=DragSpeedMax?DragSpeedMax:velocityTemp.z+DragAcc;
 		velocityTemp.z = velocityTemp.z<0?0:velocityTemp.z;
 		DragSpeed = velocityTemp.z;
 		// Steering has no effect at standstill: at half speed with DragSideAccMax 16 and full

@@ -31,11 +31,11 @@ public abstract class PlayTest {
 		Start(mobile);
 		Run("click Play", "click Play", "click Mode " + mode, "wait 3.1");
 	}
-	/// <summary>Puts a traffic car in a lane, ahead of the player by dz.</summary>
-	protected static AiCarController Traffic(int line, float dz) {
+	/// <summary>Puts a traffic car in a lane, ahead of the player by dz, oncoming when rev.</summary>
+	protected static AiCarController Traffic(int line, float dz, bool rev = false) {
 		float[] lanes = { -7, -2.35f, 2.35f, 7.1f };
 		AiCarController ai = traffic.GetCar();
-		traffic.SetCar(line, new Vector3(lanes[line], 0, car.transform.position.z + dz), false);
+		traffic.SetCar(line, new Vector3(lanes[line], 0, car.transform.position.z + dz), rev);
 		return ai;
 	}
 }

@@ -32,6 +32,9 @@ public class RaceTests : PlayTest {
 		float x = car.transform.position.x;
 		Run("wait 0.5");
 		Assert.Equal(x - 0.5f * 16 * car.SpeedGet() / 120, car.transform.position.x, 2);
+		Assert.Contains("Speed: 120", Run("up A", "down W", "wait 3"));
+		Run("down S", "wait 0.2");
+		Assert.Equal(100, car.SpeedGet());
 	}
 
 	[Fact]

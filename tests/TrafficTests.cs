@@ -36,9 +36,10 @@ public class TrafficTests : PlayTest {
 		Race(1);
 		Assert.Equal(50, traffic.EnemyCar.Count);
 		Assert.All(traffic.EnemyCar, c => Assert.False(c.GetComponent<BoxCollider>().enabled));
-		AiCarController behind = Traffic(2, -15), ahead = Traffic(1, 20);
+		AiCarController behind = Traffic(2, -15), ahead = Traffic(1, 20), oncoming = Traffic(2, 30, true);
 		Run("wait 5");
 		Assert.Equal(0, behind.SpeedGet());
+		Assert.Equal(0, oncoming.SpeedGet());
 		Assert.True(behind.transformBody.FindChild("Light_stop").gameObject.activeSelf);
 		Assert.Equal(80, ahead.SpeedGet());
 		Assert.False(ahead.gameObject.activeSelf);
