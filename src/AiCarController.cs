@@ -32,6 +32,8 @@ public class AiCarController : CarController {
 		startline = line;
 		startlineX = Pos.x;
 		isMove = false;
+		LightBlinkerCount = 0;
+		if(lightLeft){lightLeft.SetActive(false);lightRight.SetActive(false);}
 		dragLine = line;
 		transform.position = Pos;
 		gameObject.SetActive(true);
@@ -52,7 +54,9 @@ public class AiCarController : CarController {
 				break;
 		}
 		CancelInvoke("AiCheckLineMove");
-		// Cancelling first keeps a reused car from having two pending lane-change timers.
+		CancelInvoke("LightBlinker");
+		// Cancelling first keeps a reused car from having two pending lane-change timers or a
+		// blinker left running.
 		Invoke("AiCheckLineMove",Random.Range(4f,10f));
 	}
 	void FixedUpdate(){

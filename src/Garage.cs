@@ -183,7 +183,7 @@ public class Garage : MyScene
 
         // Upgrades stop after level 3 or once the slider reaches its maximum. Slider.value clamps,
         // so an overshoot still equals maxValue.
-        if (up > 3 || Sliders[i - 1].value >= Sliders[i - 1].maxValue)
+        if (up >= 3 || Sliders[i - 1].value >= Sliders[i - 1].maxValue)
         {
             BtnUpgrades[i - 1].gameObject.SetActive(false);
         }

@@ -32,7 +32,7 @@ public class Joystick : MonoBehaviour {
 			Car.DragAccSet(1);
 		}
 		if(Input.GetKeyUp(KeyCode.W) || Input.GetKeyUp(KeyCode.S)){
-			Car.DragAccSet(0);
+			DragAccSet(0);
 		}	
 		if(Input.GetKeyDown(KeyCode.A) || Input.GetKeyDown(KeyCode.LeftArrow)){
 			Car.DragSideAccSet(-1);

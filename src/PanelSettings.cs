@@ -28,6 +28,7 @@ public class PanelSettings : MonoBehaviour
         SetImg(BtnVACA, mainGameScript.VACA.enabled);
         SetImg(BtnCCC, mainGameScript.CCC.enabled);
         SetImg(BtnMB, mainGameScript.MB.enabled);
+        SetImg(BtnQuality, QualitySettings.GetQualityLevel() != 0);
         SetImg(BtnACC, MyApplication.instance.gameManager.EffectValueGet("MyAcceleration"));
         SetImg(BtnAutoGaz, MyApplication.instance.gameManager.EffectValueGet("MyAutoGaz"));
         // The acceleration option is hidden on desktop and shown everywhere else.

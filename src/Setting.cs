@@ -19,6 +19,7 @@ public class Setting : MonoBehaviour
     MyMusic.volume = MyApplication.instance.gameManager.musicVolume;
     MySound.volume = MyApplication.instance.gameManager.soundVolume;
     btnMusicSetImg();
+    btnSoundSetImg();
   }
 
     /// <summary>
@@ -31,7 +32,7 @@ public class Setting : MonoBehaviour
         MyApplication.instance.gameManager.musicVolume = tmp;
         MyMusic.volume = tmp;
     
-        tmp = MySound.volume <= 0.001f ? MyApplication.instance.gameManager.soundVolumeLast : 0.0f;
+        tmp = MyMusic.volume <= 0.001f ? 0.0f : MyApplication.instance.gameManager.soundVolumeLast;
         MyApplication.instance.gameManager.soundVolume = tmp;
         MySound.volume = tmp;
     

@@ -94,18 +94,18 @@ public class MenuGarageTests : PlayTest {
 	}
 
 	[Fact]
-	public void UpgradePriceGrowsAndTheButtonHidesPastLevelThreeOrAtTheMaximum() {
+	public void UpgradePriceGrowsAndTheButtonHidesAtLevelThreeOrAtTheMaximum() {
 		Start();
 		gm.Coin = 5000;
-		gm.CarCharacterUpgradeSet(0, 2, 3);
+		gm.CarCharacterUpgradeSet(0, 2, 2);
 		gm.CarCharacterUpgradeSet(3, 1, 1);
 		Run("click Play");
-		Assert.Contains("[Upgrade2]\nTextBtnCost: 2000", Run("wait 0").Replace("\r", ""));
+		Assert.Contains("[Upgrade2]\nTextBtnCost: 1500", Run("wait 0").Replace("\r", ""));
 		Assert.DoesNotContain("[Upgrade2]", Run("click Upgrade2"));
-		Assert.Equal(3000, gm.Coin);
+		Assert.Equal(3500, gm.Coin);
 		Run("click Previous car");
 		Assert.DoesNotContain("[Upgrade1]", Run("click Upgrade1"));
-		Assert.Equal(2000, gm.Coin);
+		Assert.Equal(2500, gm.Coin);
 	}
 
 	[Fact]
