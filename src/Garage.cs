@@ -84,7 +84,7 @@ public class Garage : MyScene
         // запоминаем текущее вращение
         Player.transform.rotation = CarRot;
 
-        Player.transform.position = new Vector3(0, 0, 0);
+        Player.transform.position = Vector3.zero;
         Player.AddComponent<GarageRotation>();
         // Kinematic so physics does not move the display car.
         Player.GetComponent<Rigidbody>().isKinematic = true;

@@ -23,7 +23,7 @@ public class MoveCam : MonoBehaviour {
 			}
 			moveObj.transform.position+=Delta;
 			curPos.Normalize();
-			float angle = Mathf.Atan2(curPos.x, curPos.y) * 180.0F/3.1415927F;
+			float angle = Mathf.Atan2(curPos.x, curPos.y) * 180.0F/Mathf.PI;
 			moveObj.transform.rotation = Quaternion.Euler(35.0f, angle/15, 0);
 		}
 	}

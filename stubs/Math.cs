@@ -75,6 +75,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float PI = 3.1415927f;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 	}
