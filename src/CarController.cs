@@ -57,7 +57,7 @@ public class CarController : MonoBehaviour {
 	public void SetCarColor(int t){
 		MeshRenderer Carmr = transformBody.GetComponent<MeshRenderer>();
 		// Each car gets its own material copy so recolouring one does not recolour the others.
-		Material _carmat = (Material)Material.Instantiate(Carmr.material); 
+		Material _carmat = Material.Instantiate(Carmr.material); 
 		Carmr.material = _carmat; 
 		_carmat.SetColor("_CarColor",MyApplication.instance.gameManager.CarColor[t]);
 	}

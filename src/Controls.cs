@@ -65,8 +65,7 @@ public class Controls : MonoBehaviour {
 			sliderCombo.value = comboTime;
 			textComboCount.text = "Combo x" + comboCount.ToString();
 			// Each pass is worth 100 times the current chain length: the third in a row gives 300.
-			int _score = (int)(100*comboCount);
-			score+=_score;
+			score+=100*comboCount;
 			PlayPassed();
 		}
 	}

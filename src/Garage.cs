@@ -174,10 +174,8 @@ public class Garage : MyScene
     /// </summary>
     private void UpdateSliders(int i, float itemCost)
     {
-        float val;
         float up = MyApplication.instance.gameManager.CarCharacterUpgradeGet(SelectCarNum, i);
-        val = float.Parse(MyApplication.instance.gameManager.CarCharacter[SelectCarNum][i]);
-        up = MyApplication.instance.gameManager.CarCharacterUpgradeGet(SelectCarNum, i);
+        float val = float.Parse(MyApplication.instance.gameManager.CarCharacter[SelectCarNum][i]);
         val += itemCost * up;
         Sliders[i - 1].value = val;
 
@@ -205,8 +203,7 @@ public class Garage : MyScene
             MyApplication.instance.gameManager.Coin -= BtnUpgradeCosts[t - 1];
             TextPlayerCoin.text = MyApplication.instance.gameManager.Coin.ToString();
 
-            int tmp = MyApplication.instance.gameManager.CarCharacterUpgradeGet(SelectCarNum, t) + 1;
-            MyApplication.instance.gameManager.CarCharacterUpgradeSet(SelectCarNum, t, tmp);
+            MyApplication.instance.gameManager.CarCharacterUpgradeSet(SelectCarNum, t, MyApplication.instance.gameManager.CarCharacterUpgradeGet(SelectCarNum, t) + 1);
             UpdateUpgradeBtn();
             UpdateSliders();
 

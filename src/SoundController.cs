@@ -38,23 +38,20 @@ public void PlaySNDCrash()
 {
     // The int Range excludes its upper bound, so with 4 children r is 0 to 3.
     int r = UnityEngine.Random.Range(0, SNDs_CrashCount);
-    Transform tmp = SNDs_Crash.transform.GetChild(r);
-    tmp.GetComponent<MySound>().play(0f);
+    SNDs_Crash.GetChild(r).GetComponent<MySound>().play(0f);
 }
 
 
 public void PlaySNDHit()
 {
     int r = UnityEngine.Random.Range(0, SNDs_HitCount);
-    Transform tmp = SNDs_Hit.transform.GetChild(r);
-    tmp.GetComponent<MySound>().play(0f);
+    SNDs_Hit.GetChild(r).GetComponent<MySound>().play(0f);
 }
 
 
 public void PlaySNDCoins()
 {
     int r = UnityEngine.Random.Range(0, SND_CoinsCount);
-    Transform tmp = SND_Coins.transform.GetChild(r);
-    tmp.GetComponent<MySound>().play(0f);
+    SND_Coins.GetChild(r).GetComponent<MySound>().play(0f);
 }
 }
